@@ -48,7 +48,7 @@ namespace BrileLin
                                 pts.Add(p.Direction.Z);
 								// View width is derived as height times aspect ratio, e.g. height
 								// 10 and ratio 1.5 give 15.
-								pts.Add(p.Height * p.AspectRatio*1);
+								pts.Add(p.Height * p.AspectRatio);
 								pts.Add(p.Height);
 								pts.Add(p.TwistAngle);
 								pts.Add(p.Center.X);
